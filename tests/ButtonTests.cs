@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -34,22 +35,21 @@ public class ButtonTests : SceneTest
     public void HandBrakeAndDriftButtonsActOnEachWheelAndToggleBack()
     {
         MobilHandBrake buttons = ExampleScene.HandBrake();
+        WheelCollider[] wheels = ExampleScene.WheelTags.Select(tag => GameObject.FindGameObjectWithTag(tag).GetComponent<WheelCollider>()).ToArray();
         Run(0.02f);
         buttons.HandBrakeTrue();
         buttons.DriftAktif();
         Run(0.02f);
-        Assert.All(ExampleScene.WheelTags, tag =>
+        Assert.All(wheels, wheel =>
         {
-            WheelCollider wheel = GameObject.FindGameObjectWithTag(tag).GetComponent<WheelCollider>();
             Assert.True(wheel.brakeTorque >= 1000);
             Assert.InRange(wheel.sidewaysFriction.stiffness, 0.1f, 0.9f);
         });
         buttons.HandBrakeFalse();
         buttons.DriftAktif();
         Run(0.02f);
-        Assert.All(ExampleScene.WheelTags, tag =>
+        Assert.All(wheels, wheel =>
         {
-            WheelCollider wheel = GameObject.FindGameObjectWithTag(tag).GetComponent<WheelCollider>();
             Assert.Equal(0, wheel.brakeTorque);
             Assert.Equal(1, wheel.sidewaysFriction.stiffness);
         });
