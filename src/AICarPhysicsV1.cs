@@ -112,7 +112,9 @@ public class AICarPhysicsV1 : MonoBehaviour
         // The countdown drops by about 0.87 per second, so control begins roughly 3.5 seconds in.
         if (CountDownFloat > 0) CountDownFloat -= (Time.deltaTime / 3) * 2.6f;
         CountDown = CountDownFloat.ToString("0");
-        if (CountDownFloat < 0)
+        // While the brake holds, the other runs leave Zaman alone and give no throttle, so only
+        // one run waits.
+        if (CountDownFloat < 0 && !Brake)
         {
             Control = true;
             // Zaman drains at 2 per second. From 20 that gives about 10 seconds of driving, then a
@@ -161,9 +163,9 @@ public class AICarPhysicsV1 : MonoBehaviour
 
     void GearsSettings()
     {
-        // Picks the first gear whose threshold exceeds Mph, so GearRatio must be ascending and
-        // non-empty.
-        for (CurrentGear = 0; CurrentGear < GearRatio.Length; CurrentGear++)
+        // Picks the first gear whose threshold exceeds Mph, or the top gear above them all, so
+        // GearRatio must be ascending and non-empty.
+        for (CurrentGear = 0; CurrentGear < GearRatio.Length - 1; CurrentGear++)
         {
 
             if (GearRatio[CurrentGear] > Mph)

@@ -95,6 +95,9 @@ public class AICarTests : SceneTest
         Assert.True(ai.SkidPrefab.activeSelf);
         Assert.True(ai.GetComponentInChildren<ParticleEmitter>().emit);
         Assert.Equal(new[] { -2000.0, 2000, 0, 0 }, body.forces.Select(force => Math.Round(force.y, 1)));
+        body.velocity = new Vector3(0, 0, 100 / 2.6f);
+        Run(0.04f);
+        Assert.Equal(7 / 3.0, ai.EngineClip.pitch, 2);
     }
 
     [Fact]
