@@ -279,44 +279,44 @@ public class AICarPhysicsV1 : MonoBehaviour
     {
         WheelHit hit = new WheelHit();
         // Travel is the suspension extension fraction and stays 1 for a wheel in the air.
-        float TravelF = 1.0f;
-        float TravelL = 1.0f;
+        float TravelFL = 1.0f;
+        float TravelFR = 1.0f;
 
         bool GroundedFL = WheelColliderFL.GetGroundHit(out hit);
         if (GroundedFL)
-            TravelF = (-WheelColliderFL.transform.InverseTransformPoint(hit.point).y - WheelColliderFL.radius) / WheelColliderFL.suspensionDistance;
+            TravelFL = (-WheelColliderFL.transform.InverseTransformPoint(hit.point).y - WheelColliderFL.radius) / WheelColliderFL.suspensionDistance;
 
         bool GroundedFR = WheelColliderFR.GetGroundHit(out hit);
         if (GroundedFR)
-            TravelL = (-WheelColliderFR.transform.InverseTransformPoint(hit.point).y - WheelColliderFR.radius) / WheelColliderFR.suspensionDistance;
+            TravelFR = (-WheelColliderFR.transform.InverseTransformPoint(hit.point).y - WheelColliderFR.radius) / WheelColliderFR.suspensionDistance;
 
         // The difference in travel pushes the two wheels in opposite directions. Travels of 0.6
         // and 0.4 give 2000 at the default AntiRoll.
-        float AntiRollFL = (TravelF - TravelL) * AntiRoll;
+        float AntiRollFront = (TravelFL - TravelFR) * AntiRoll;
 
         if (GroundedFL)
-            RigidbodyF.AddForceAtPosition(WheelColliderFL.transform.up * -AntiRollFL, WheelColliderFL.transform.position);
+            RigidbodyF.AddForceAtPosition(WheelColliderFL.transform.up * -AntiRollFront, WheelColliderFL.transform.position);
         if (GroundedFR)
-            RigidbodyF.AddForceAtPosition(WheelColliderFR.transform.up * AntiRollFL, WheelColliderFR.transform.position);
+            RigidbodyF.AddForceAtPosition(WheelColliderFR.transform.up * AntiRollFront, WheelColliderFR.transform.position);
 
         WheelHit hit1 = new WheelHit();
-        float TravelF2 = 1.0f;
-        float TravelL2 = 1.0f;
+        float TravelRL = 1.0f;
+        float TravelRR = 1.0f;
 
         bool GroundedRL = WheelColliderRL.GetGroundHit(out hit1);
         if (GroundedRL)
-            TravelF2 = (-WheelColliderRL.transform.InverseTransformPoint(hit1.point).y - WheelColliderRL.radius) / WheelColliderRL.suspensionDistance;
+            TravelRL = (-WheelColliderRL.transform.InverseTransformPoint(hit1.point).y - WheelColliderRL.radius) / WheelColliderRL.suspensionDistance;
 
         bool GroundedRR = WheelColliderRR.GetGroundHit(out hit1);
         if (GroundedRR)
-            TravelL2 = (-WheelColliderRR.transform.InverseTransformPoint(hit1.point).y - WheelColliderRR.radius) / WheelColliderRR.suspensionDistance;
+            TravelRR = (-WheelColliderRR.transform.InverseTransformPoint(hit1.point).y - WheelColliderRR.radius) / WheelColliderRR.suspensionDistance;
 
-        float AntiRollFL2 = (TravelF2 - TravelL2) * AntiRoll;
+        float AntiRollRear = (TravelRL - TravelRR) * AntiRoll;
 
         if (GroundedRL)
-            RigidbodyF.AddForceAtPosition(WheelColliderRL.transform.up * -AntiRollFL2, WheelColliderRL.transform.position);
+            RigidbodyF.AddForceAtPosition(WheelColliderRL.transform.up * -AntiRollRear, WheelColliderRL.transform.position);
         if (GroundedRR)
-            RigidbodyF.AddForceAtPosition(WheelColliderRR.transform.up * AntiRollFL2, WheelColliderRR.transform.position);
+            RigidbodyF.AddForceAtPosition(WheelColliderRR.transform.up * AntiRollRear, WheelColliderRR.transform.position);
 
         if (GroundedRR)
         {
