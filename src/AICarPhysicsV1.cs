@@ -349,7 +349,7 @@ public class AICarPhysicsV1 : MonoBehaviour
         path = new UnityScript.Lang.Array();
         foreach (Component child in children)
         {
-            path.Add((Transform)child);
+            path.Add(child);
         }
     }
 
@@ -359,7 +359,7 @@ public class AICarPhysicsV1 : MonoBehaviour
         Transform tempPathObj;
         tempPathObj = (Transform)path[currentPathObj];
         Vector3 localTempPathObj;
-        localTempPathObj = transform.InverseTransformPoint(new Vector3(tempPathObj.position.x, tempPathObj.position.y, tempPathObj.position.z));
+        localTempPathObj = transform.InverseTransformPoint(tempPathObj.position);
         float autoSteer;
         // Steering scales with the sine of the waypoint's bearing. A waypoint 45 degrees to the
         // right gives about 0.71 of SteerAngle.
