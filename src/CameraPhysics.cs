@@ -60,12 +60,10 @@ public class CameraPhysics : MonoBehaviour
 
 	void LateUpdate()
 	{
-        bool tamam = true;
-
 		if (!target)
 			return;
 
-        if (RotationCamera == tamam)
+        if (RotationCamera)
         {
             x += Input.GetAxis("Mouse X") * xSpeed * 0.02f;
             y -= Input.GetAxis("Mouse Y") * ySpeed * 0.02f;
