@@ -76,7 +76,7 @@ public class CameraPhysics : MonoBehaviour
             speed = Player.GetComponent<Rigidbody>().transform.InverseTransformDirection(Player.GetComponent<Rigidbody>().velocity).z * 3f;
             float targetRotationAngle = Player.GetComponent<Transform>().eulerAngles.y;
             float currentRotationAngle = myTransform.eulerAngles.y;
-            if (!(speed >= -2)) targetRotationAngle = Player.GetComponent<Transform>().eulerAngles.y + 180;
+            if (speed < -2) targetRotationAngle = Player.GetComponent<Transform>().eulerAngles.y + 180;
 
             x = Mathf.LerpAngle(currentRotationAngle, targetRotationAngle, rotationDampening * Time.deltaTime);
         }

@@ -71,7 +71,7 @@ public class CameraPhysicsSettings : MonoBehaviour
         {
             // Above 60 the random offsets are applied. Otherwise the cached height and side
             // offsets are restored.
-            if (!(MphSpeed <= 60)) Oynat();
+            if (MphSpeed > 60) Oynat();
             else
             {
                 Orbit.targetHeight = TargetHeight;
