@@ -81,22 +81,22 @@ void AICar(string moment)
 {
     WheelCollider[] wheels = { ai.WheelColliderFL, ai.WheelColliderFR, ai.WheelColliderRL, ai.WheelColliderRR };
     Console.WriteLine($"AI car, {moment} (Mph {ai.Mph:0}):");
-    Console.WriteLine($"  1 drive: rear motor torque {ai.WheelColliderRL.motorTorque:0}, brake torque {string.Join("/", wheels.Select(w => w.brakeTorque))}, brake light {(ai.BrakeLight.activeSelf ? "on" : "off")}, drag {aiBody.drag}");
-    Console.WriteLine($"  2 route: steer angle {ai.WheelColliderFL.steerAngle:0.00} toward waypoint {ai.currentPathObj} of {ai.pathGroup.gameObject.tag}, steering limit {ai.SteerAngle:0.0}");
-    Console.WriteLine($"  3 feedback: engine pitch {ai.EngineClip.pitch:0.00}, skid sound {ai.SkidClip.enabled}, skid marks {ai.SkidPrefab.activeSelf}, smoke {ai.GetComponentInChildren<ParticleEmitter>().emit}, anti-roll pushes {string.Join(" ", aiBody.forces)}");
+    Console.WriteLine($"  drive: rear motor torque {ai.WheelColliderRL.motorTorque:0}, brake torque {string.Join("/", wheels.Select(w => w.brakeTorque))}, brake light {(ai.BrakeLight.activeSelf ? "on" : "off")}, drag {aiBody.drag}");
+    Console.WriteLine($"  route: steer angle {ai.WheelColliderFL.steerAngle:0.00} toward waypoint {ai.currentPathObj} of {ai.pathGroup.gameObject.tag}, steering limit {ai.SteerAngle:0.0}");
+    Console.WriteLine($"  feedback: engine pitch {ai.EngineClip.pitch:0.00}, skid sound {ai.SkidClip.enabled}, skid marks {ai.SkidPrefab.activeSelf}, smoke {ai.GetComponentInChildren<ParticleEmitter>().emit}, anti-roll pushes {string.Join(" ", aiBody.forces)}");
 }
 
 void Cameras(string moment)
 {
     Console.WriteLine($"Cameras, {moment}:");
-    Console.WriteLine($"  4 chase camera: at {chase.transform.position}, yaw {chase.transform.eulerAngles.y:0.0}, pitch {chase.transform.eulerAngles.x:0.0}, distance {chase.distance:0.00}, free look {chase.RotationCamera}");
-    Console.WriteLine($"  5 speed effects: field of view {chase.GetComponent<Camera>().fieldOfView:0.0}, target height {chase.targetHeight:0.000}, target right {chase.targetRight:0.000}, rotation dampening {chase.rotationDampening}");
-    Console.WriteLine($"  6 orbit camera on the AI car at {ai.transform.position}: at {orbit.transform.position}, yaw {orbit.transform.eulerAngles.y:0.0}, pitch {orbit.transform.eulerAngles.x:0.0}, distance {orbit.distance:0.00}");
+    Console.WriteLine($"  chase camera: at {chase.transform.position}, yaw {chase.transform.eulerAngles.y:0.0}, pitch {chase.transform.eulerAngles.x:0.0}, distance {chase.distance:0.00}, free look {chase.RotationCamera}");
+    Console.WriteLine($"  speed effects: field of view {chase.GetComponent<Camera>().fieldOfView:0.0}, target height {chase.targetHeight:0.000}, target right {chase.targetRight:0.000}, rotation dampening {chase.rotationDampening}");
+    Console.WriteLine($"  orbit camera on the AI car at {ai.transform.position}: at {orbit.transform.position}, yaw {orbit.transform.eulerAngles.y:0.0}, pitch {orbit.transform.eulerAngles.x:0.0}, distance {orbit.distance:0.00}");
 }
 
 void Wheels(string click)
 {
-    Console.WriteLine($"8 handbrake, {click}: " + string.Join(", ", ExampleScene.WheelTags.Select(tag =>
+    Console.WriteLine($"Handbrake, {click}: " + string.Join(", ", ExampleScene.WheelTags.Select(tag =>
     {
         WheelCollider wheel = GameObject.FindGameObjectWithTag(tag).GetComponent<WheelCollider>();
         return $"{tag} brake torque {wheel.brakeTorque} grip {wheel.sidewaysFriction.stiffness}";
@@ -105,5 +105,5 @@ void Wheels(string click)
 
 void Levels(string click)
 {
-    Console.WriteLine($"7 level buttons, {click}: level {Application.loadedLevelName}, time scale {Time.timeScale}, audio paused {AudioListener.pause}");
+    Console.WriteLine($"Level buttons, {click}: level {Application.loadedLevelName}, time scale {Time.timeScale}, audio paused {AudioListener.pause}");
 }
